@@ -68,7 +68,7 @@ namespace Ticket2Mejorado
                 {
                     break;
                 }
-            } while (_crearticket != "no");
+            } while (true);
 
             // This loop appends to whatever file the last receipt left behind, even when no
             // receipt was created in this run.

@@ -57,7 +57,7 @@ namespace Ticket2Mejorado.Tests
         [Fact]
         public void CreaUnTicketDeVariosProductos()
         {
-            var corrida = Ejecutar(new[] { "si", "Pan", "10", "2", "si", "Leche", "3", "4", "quizas", "no", "no", "x" });
+            var corrida = Ejecutar(new[] { "si", "Pan", "10", "2", "si", "Leche", "3", "4", "quizas", "no", "no", "no", "x" });
 
             Assert.Equal(new[]
             {
@@ -69,6 +69,21 @@ namespace Ticket2Mejorado.Tests
             }, corrida.Lineas);
             // "quizas" is neither si nor no, so the question comes once more.
             Assert.Equal(3, corrida.Salida.Split("Quiere agregar otro producto").Length - 1);
+        }
+
+        [Fact]
+        public void CreaOtroTicketEnLaMismaCorrida()
+        {
+            var corrida = Ejecutar(new[] { "si", "Pan", "10", "2", "no", "si", "Cafe", "3", "1", "no", "no", "no", "x" });
+
+            Assert.Equal(3, corrida.Salida.Split("Quiere crear un nuevo ticket?").Length - 1);
+            // The new receipt starts the file afresh, but its grand total carries the first one.
+            Assert.Equal(new[]
+            {
+                "Cafe 3 La cantidad del producto: 1",
+                "El total de los producto/s es: 3",
+                "El total de todos los productos es: 23",
+            }, corrida.Lineas);
         }
 
         [Fact]
@@ -101,7 +116,7 @@ namespace Ticket2Mejorado.Tests
         [Fact]
         public void ElTotalGeneralSumaTodoLoDeLaCorrida()
         {
-            var corrida = Ejecutar(new[] { "si", "Pan", "5", "2", "no", "si", "Te", "2", "3", "no", "x" });
+            var corrida = Ejecutar(new[] { "si", "Pan", "5", "2", "no", "no", "si", "Te", "2", "3", "no", "x" });
 
             Assert.Equal("El total de todos los productos es: 16", corrida.Lineas[^1]);
         }
