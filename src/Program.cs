@@ -61,6 +61,7 @@ namespace Ticket2Mejorado
                     // The grand total line is written once, after the last product of this
                     // receipt.
                     ticket.AgregarTextoAficheroysuma();
+                    ticket.LeerDocumento();
                 }
 
                 //De lo contrario, sale del ciclo
@@ -89,6 +90,7 @@ namespace Ticket2Mejorado
                     // A new grand total line follows each added product, and it includes every
                     // amount entered since start-up, e.g. 10 earlier plus 2 x 3 gives 16.
                     ticket.AgregarTextoAficheroysuma();
+                    ticket.LeerDocumento();
                 }
                 else
                 {

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Ticket2Mejorado.Tests
@@ -10,6 +11,8 @@ namespace Ticket2Mejorado.Tests
     public class ProgramTests
     {
         const string Ruta = @"C:\Users\usuario\Desktop\TareaTikcet\Ticketson2.txt";
+        // A key press for Console.ReadKey: sent without a line end, unlike the answers.
+        const string Tecla = "x";
 
         class Corrida
         {
@@ -38,7 +41,7 @@ namespace Ticket2Mejorado.Tests
             inicio.ArgumentList.Add("/dev/null");
 
             using Process proceso = Process.Start(inicio);
-            proceso.StandardInput.Write(string.Join("\n", respuestas));
+            proceso.StandardInput.Write(string.Concat(respuestas.Select(r => r == Tecla ? r : r + "\n")));
             proceso.StandardInput.Close();
             var salida = proceso.StandardOutput.ReadToEndAsync();
             if (!proceso.WaitForExit(60000))
@@ -57,7 +60,7 @@ namespace Ticket2Mejorado.Tests
         [Fact]
         public void CreaUnTicketDeVariosProductos()
         {
-            var corrida = Ejecutar(new[] { "si", "Pan", "10", "2", "si", "Leche", "3", "4", "quizas", "no", "no", "no", "x" });
+            var corrida = Ejecutar(new[] { "si", "Pan", "10", "2", "si", "Leche", "3", "4", "quizas", "no", Tecla, "no", "no", Tecla });
 
             Assert.Equal(new[]
             {
@@ -74,7 +77,7 @@ namespace Ticket2Mejorado.Tests
         [Fact]
         public void CreaOtroTicketEnLaMismaCorrida()
         {
-            var corrida = Ejecutar(new[] { "si", "Pan", "10", "2", "no", "si", "Cafe", "3", "1", "no", "no", "no", "x" });
+            var corrida = Ejecutar(new[] { "si", "Pan", "10", "2", "no", Tecla, "si", "Cafe", "3", "1", "no", Tecla, "no", "no", Tecla });
 
             Assert.Equal(3, corrida.Salida.Split("Quiere crear un nuevo ticket?").Length - 1);
             // The new receipt starts the file afresh, but its grand total carries the first one.
@@ -90,7 +93,7 @@ namespace Ticket2Mejorado.Tests
         public void AgregaUnProductoAlTicketAnterior()
         {
             string previo = "Pan 10 La cantidad del producto: 2\nEl total de los producto/s es: 20\nEl total de todos los productos es: 20\n";
-            var corrida = Ejecutar(new[] { "no", "si", "Cafe", "3", "2", "no", "x" }, previo);
+            var corrida = Ejecutar(new[] { "no", "si", "Cafe", "3", "2", Tecla, "no", Tecla }, previo);
 
             Assert.Equal(new[]
             {
@@ -106,7 +109,7 @@ namespace Ticket2Mejorado.Tests
         [Fact]
         public void SaleSinCrearTicket()
         {
-            var corrida = Ejecutar(new[] { "no", "no", "x" });
+            var corrida = Ejecutar(new[] { "no", "no", Tecla });
 
             Assert.Contains("Gracias por su compra :)\nHa Salido", corrida.Salida);
             Assert.Equal(0, corrida.Codigo);
@@ -114,11 +117,15 @@ namespace Ticket2Mejorado.Tests
         }
 
         [Fact]
-        public void ElTotalGeneralSumaTodoLoDeLaCorrida()
+        public void MuestraElTicketEnLaConsola()
         {
-            var corrida = Ejecutar(new[] { "si", "Pan", "5", "2", "no", "no", "si", "Te", "2", "3", "no", "x" });
+            var corrida = Ejecutar(new[] { "si", "Pan", "10", "2", "no", Tecla, "no", "si", "Te", "3", "2", Tecla, "no", Tecla });
 
-            Assert.Equal("El total de todos los productos es: 16", corrida.Lineas[^1]);
+            // Each receipt is shown once finished, then a key is awaited before the next question.
+            string recibo = "Pan 10 La cantidad del producto: 2\nEl total de los producto/s es: 20\nEl total de todos los productos es: 20\n";
+            Assert.Contains("no\n" + recibo + "\nxQuiere crear un nuevo ticket?", corrida.Salida);
+            // The grand total runs on over the whole run: 20 from the receipt plus 3 x 2.
+            Assert.Contains("2\n" + recibo + "Te 3 La cantidad del producto : 2\nEl total del producto es: 6\nEl total de todos los productos es: 26\n\nxQuiere Agregar", corrida.Salida);
         }
     }
 }
