@@ -123,9 +123,9 @@ namespace Ticket2Mejorado.Tests
 
             // Each receipt is shown once finished, then a key is awaited before the next question.
             string recibo = "Pan 10 La cantidad del producto: 2\nEl total de los producto/s es: 20\nEl total de todos los productos es: 20\n";
-            Assert.Contains("no\n" + recibo + "\nxQuiere crear un nuevo ticket?", corrida.Salida);
+            Assert.Contains("no\n" + recibo + "\n" + Tecla + "Quiere crear un nuevo ticket?", corrida.Salida);
             // The grand total runs on over the whole run: 20 from the receipt plus 3 x 2.
-            Assert.Contains("2\n" + recibo + "Te 3 La cantidad del producto : 2\nEl total del producto es: 6\nEl total de todos los productos es: 26\n\nxQuiere Agregar", corrida.Salida);
+            Assert.Contains("2\n" + recibo + "Te 3 La cantidad del producto : 2\nEl total del producto es: 6\nEl total de todos los productos es: 26\n\n" + Tecla + "Quiere Agregar", corrida.Salida);
         }
     }
 }
