@@ -32,9 +32,11 @@ namespace Ticket2Mejorado
                     Console.WriteLine("Eliga el producto");
                     __producto = Console.ReadLine();
                     Console.WriteLine("Coloque el precio del producto");
-                    _valor = Convert.ToDouble(Console.ReadLine());
+                    while (!double.TryParse(Console.ReadLine(), out _valor))
+                        Console.WriteLine("Coloque el precio del producto");
                     Console.WriteLine("Coloque la cantidad del producto");
-                    _cantidad = Convert.ToDouble(Console.ReadLine());
+                    while (!double.TryParse(Console.ReadLine(), out _cantidad))
+                        Console.WriteLine("Coloque la cantidad del producto");
 
                     //Se manda a llamar a el metodo de la clase para ingresar el ticket
                     ticket.CrearFichero(__producto, _valor, _cantidad);
@@ -52,9 +54,11 @@ namespace Ticket2Mejorado
                             Console.WriteLine("Eliga el producto");
                             __producto = Console.ReadLine();
                             Console.WriteLine("Coloque el precio del producto");
-                            _valor = Convert.ToDouble(Console.ReadLine());
+                            while (!double.TryParse(Console.ReadLine(), out _valor))
+                                Console.WriteLine("Coloque el precio del producto");
                             Console.WriteLine("Coloque la cantidad del producto");
-                            _cantidad = Convert.ToDouble(Console.ReadLine());
+                            while (!double.TryParse(Console.ReadLine(), out _cantidad))
+                                Console.WriteLine("Coloque la cantidad del producto");
                             ticket.AgregarTextoAfichero(__producto, _valor, _cantidad);
                         }
                     } while (_crearticket != "no");
@@ -83,9 +87,11 @@ namespace Ticket2Mejorado
                     Console.WriteLine("Eliga el producto a agregar");
                     __producto = Console.ReadLine();
                     Console.WriteLine("Coloque el precio del producto a agregar");
-                    _valor = Convert.ToDouble(Console.ReadLine());
+                    while (!double.TryParse(Console.ReadLine(), out _valor))
+                        Console.WriteLine("Coloque el precio del producto a agregar");
                     Console.WriteLine("Coloque la cantidad del producto a agregar");
-                    _cantidad = Convert.ToDouble(Console.ReadLine());
+                    while (!double.TryParse(Console.ReadLine(), out _cantidad))
+                        Console.WriteLine("Coloque la cantidad del producto a agregar");
                     ticket.AgregarTextoAfichero(__producto, _valor, _cantidad);
                     // A new grand total line follows each added product, and it includes every
                     // amount entered since start-up, e.g. 10 earlier plus 2 x 3 gives 16.

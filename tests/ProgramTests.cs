@@ -60,7 +60,8 @@ namespace Ticket2Mejorado.Tests
         [Fact]
         public void CreaUnTicketDeVariosProductos()
         {
-            var corrida = Ejecutar(new[] { "si", "Pan", "10", "2", "si", "Leche", "3", "4", "quizas", "no", Tecla, "no", "no", Tecla });
+            // A price or quantity that is no number ("diez", an empty line) is asked for again.
+            var corrida = Ejecutar(new[] { "si", "Pan", "diez", "10", "2", "si", "Leche", "3", "", "4", "quizas", "no", Tecla, "no", "no", Tecla });
 
             Assert.Equal(new[]
             {
@@ -93,7 +94,7 @@ namespace Ticket2Mejorado.Tests
         public void AgregaUnProductoAlTicketAnterior()
         {
             string previo = "Pan 10 La cantidad del producto: 2\nEl total de los producto/s es: 20\nEl total de todos los productos es: 20\n";
-            var corrida = Ejecutar(new[] { "no", "si", "Cafe", "3", "2", Tecla, "no", Tecla }, previo);
+            var corrida = Ejecutar(new[] { "no", "si", "Cafe", "tres", "3", "2", Tecla, "no", Tecla }, previo);
 
             Assert.Equal(new[]
             {
