@@ -1,7 +1,5 @@
 using System;
 
-using System;
-
 namespace Ticket2Mejorado
 {
     class Program
