@@ -12,7 +12,7 @@ namespace Ticket2Mejorado
             Ticketon ticket = new Ticketon();
 
             string _crearticket;
-            string __producto;
+            string _producto;
             double _valor;
             double _cantidad;
 
@@ -28,7 +28,7 @@ namespace Ticket2Mejorado
                 {
                     //Ingreso de los datos al fichero
                     Console.WriteLine("Eliga el producto");
-                    __producto = Console.ReadLine();
+                    _producto = Console.ReadLine();
                     Console.WriteLine("Coloque el precio del producto");
                     while (!double.TryParse(Console.ReadLine(), out _valor))
                         Console.WriteLine("Coloque el precio del producto");
@@ -37,7 +37,7 @@ namespace Ticket2Mejorado
                         Console.WriteLine("Coloque la cantidad del producto");
 
                     //Se manda a llamar a el metodo de la clase para ingresar el ticket
-                    ticket.CrearFichero(__producto, _valor, _cantidad);
+                    ticket.CrearFichero(_producto, _valor, _cantidad);
                     Console.WriteLine();
 
                     //Decide si se quiere ingresar nuevos productos
@@ -50,14 +50,14 @@ namespace Ticket2Mejorado
                         if (_crearticket == "si")
                         {
                             Console.WriteLine("Eliga el producto");
-                            __producto = Console.ReadLine();
+                            _producto = Console.ReadLine();
                             Console.WriteLine("Coloque el precio del producto");
                             while (!double.TryParse(Console.ReadLine(), out _valor))
                                 Console.WriteLine("Coloque el precio del producto");
                             Console.WriteLine("Coloque la cantidad del producto");
                             while (!double.TryParse(Console.ReadLine(), out _cantidad))
                                 Console.WriteLine("Coloque la cantidad del producto");
-                            ticket.AgregarTextoAfichero(__producto, _valor, _cantidad);
+                            ticket.AgregarTextoAfichero(_producto, _valor, _cantidad);
                         }
                     } while (_crearticket != "no");
                     // The grand total line is written once, after the last product of this
@@ -83,14 +83,14 @@ namespace Ticket2Mejorado
                 if (_crearticket != "no")
                 {
                     Console.WriteLine("Eliga el producto a agregar");
-                    __producto = Console.ReadLine();
+                    _producto = Console.ReadLine();
                     Console.WriteLine("Coloque el precio del producto a agregar");
                     while (!double.TryParse(Console.ReadLine(), out _valor))
                         Console.WriteLine("Coloque el precio del producto a agregar");
                     Console.WriteLine("Coloque la cantidad del producto a agregar");
                     while (!double.TryParse(Console.ReadLine(), out _cantidad))
                         Console.WriteLine("Coloque la cantidad del producto a agregar");
-                    ticket.AgregarTextoAfichero(__producto, _valor, _cantidad);
+                    ticket.AgregarTextoAfichero(_producto, _valor, _cantidad);
                     // A new grand total line follows each added product, and it includes every
                     // amount entered since start-up, e.g. 10 earlier plus 2 x 3 gives 16.
                     ticket.AgregarTextoAficheroysuma();
